@@ -19,25 +19,9 @@ Print("LocalHost", ScaleIdentityProbe.LocalHost(ip));
 Print("NotReachable", ScaleIdentityProbe.NotReachable(ip, ports, mac));
 Print("NotScaleCandidate", ScaleIdentityProbe.NotScaleCandidate(ip, ports, mac));
 
-var discovered = new DiscoveredScale
-{
-    CurrentIp = ip,
-    DiscoveryId = mac,
-    MacAddress = mac,
-    Vendor = OuiVendor.Lookup(mac),
-    OpenPorts = ports
-};
+var discovered = new DiscoveredScale { CurrentIp = ip, DiscoveryId = mac, MacAddress = mac, Vendor = OuiVendor.Lookup(mac), OpenPorts = ports };
 Print("FromDiscovered", ScaleInventoryItem.FromDiscovered(discovered));
 
 var now = DateTime.UtcNow;
-Print("ScanResult", new ScanResult
-{
-    StartedAt = now,
-    FinishedAt = now,
-    Network = ip,
-    Port = ports.FirstOrDefault(),
-    Ports = ports,
-    ScannedHosts = 1,
-    Discovered = { discovered }
-});
+Print("ScanResult", new ScanResult { StartedAt = now, FinishedAt = now, Network = ip, Ports = ports, ScannedHosts = 1, Discovered = { discovered } });
 return 0;

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace NordeNix;
 
 /// <summary>
-/// Names the maker of a network card from the first three octets (the OUI) of its MAC, using a
-/// small built-in table of scale makers' OUIs from the IEEE registry.
+/// Names a network card's maker from its MAC's first three octets, from scale makers' IEEE OUIs.
 /// </summary>
 internal static class OuiVendor
 {
@@ -18,8 +17,7 @@ internal static class OuiVendor
     };
 
     /// <summary>
-    /// Takes a MAC written with ':', '-' or '.' separators or none, in either case, as ARP tables
-    /// print it. Returns null for a null, blank, too short or unknown MAC.
+    /// Takes ':', '-', '.' or no separators in either case; null for a blank, short or unknown MAC.
     /// </summary>
     public static string? Lookup(string? mac)
     {
